@@ -818,9 +818,6 @@ namespace WindowsXAppRemover
 
         private void bgwLMRemoveApps_DoWork(object sender, DoWorkEventArgs e)
         {
-            // The count is taken again before removing. If it has changed since the list was
-            // filled, the loop bound no longer matches the list rows.
-            LMcountApps();
             int i = 0;
             string removedApps = "";
 
@@ -1078,10 +1075,6 @@ namespace WindowsXAppRemover
         private void IMclearAll()
         {
             IMappcount = 0;
-
-            // Also sets the mounted image count to 0, even though this method only clears the app
-            // list.
-            mimagecount = 0;
 
             IMlblAppCount.Text = "#";
             IMapparray.Clear();
@@ -1973,11 +1966,8 @@ namespace WindowsXAppRemover
             sfdLog.Filter = "Textfile .txt|*.txt";
             sfdLog.Title = "Export Log to .txt";
             sfdLog.FileName = "WinXAppLog";
-            // The dialog result is not checked. A cancel leaves the preset file name in place, so
-            // the log may still be written.
-            sfdLog.ShowDialog();
 
-            if (sfdLog.FileName != "")
+            if (sfdLog.ShowDialog() == DialogResult.OK && sfdLog.FileName != "")
             {
                 File.WriteAllLines(sfdLog.FileName, rtbLog.Lines);
             }
