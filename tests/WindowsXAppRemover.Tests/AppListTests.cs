@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -52,11 +51,7 @@ namespace WindowsXAppRemover.Tests
                 Assert.Equal(new[] { "BingNews", "ToolWithoutPublisher", "WindowsCalculator" }, ui.Items("CUclbXapp"));
                 Assert.Equal("#Apps: 3", ui.Get<Label>("CUlblAppCount").Text);
                 Assert.EndsWith("Current User apps have been updated\n", ui.Log);
-
-                var list = ui.Get<CheckedListBox>("CUclbXapp");
-                Rectangle row = list.GetItemRectangle(2);
-                Ui.Raise(list, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, row.X + 5, row.Y + 2, 0));
-                Assert.Equal("WindowsCalculator", ui.Get<ToolTip>("ttpListboxes").GetToolTip(list));
+                Assert.Equal("WindowsCalculator", ui.Hover("CUclbXapp", 2));
             }
         }
 
@@ -141,10 +136,7 @@ namespace WindowsXAppRemover.Tests
                 Ui.AddPackages(ui.UserApps, Tool);
                 var tabs = ui.Get<TabControl>("tabControl1");
                 tabs.SelectedTab = ui.Get<TabPage>("tabpLM");
-
-                int before = ui.Get<RichTextBox>("rtbLog").Lines.Length;
-                Ui.Raise(tabs, "OnKeyDown", new KeyEventArgs(Keys.F5));
-                ui.Until(() => ui.Get<RichTextBox>("rtbLog").Lines.Length > before);
+                ui.AndWait(() => Ui.Raise(tabs, "OnKeyDown", new KeyEventArgs(Keys.F5)));
 
                 Assert.Equal(new[] { "BingNews", "WindowsCalculator" }, ui.Items("LMclbXapp"));
                 Assert.Equal("#Apps: 2", ui.Get<Label>("LMlblAppCount").Text);

@@ -75,9 +75,29 @@ namespace WindowsXAppRemover.Tests
         /// </summary>
         public void ClickAndWait(string button, int logLines = 1)
         {
+            AndWait(() => Click(button), logLines);
+        }
+
+        /// <summary>
+        /// Does what a user does, then waits until the log has grown by the given number of lines
+        /// and no worker is busy.
+        /// </summary>
+        public void AndWait(Action act, int logLines = 1)
+        {
             int before = Get<RichTextBox>("rtbLog").Lines.Length;
-            Click(button);
+            act();
             Until(() => Get<RichTextBox>("rtbLog").Lines.Length >= before + logLines && !Busy());
+        }
+
+        /// <summary>
+        /// The tooltip shown when the mouse moves onto a row of a list.
+        /// </summary>
+        public string Hover(string list, int row)
+        {
+            var control = Get<ListBox>(list);
+            System.Drawing.Rectangle bounds = control.GetItemRectangle(row);
+            Raise(control, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, bounds.X + 5, bounds.Y + 2, 0));
+            return Get<ToolTip>("ttpListboxes").GetToolTip(control);
         }
 
         public void Until(Func<bool> done)
