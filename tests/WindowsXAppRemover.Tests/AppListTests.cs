@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static WindowsXAppRemover.Tests.Packages;
 
 namespace WindowsXAppRemover.Tests
 {
@@ -12,10 +13,6 @@ namespace WindowsXAppRemover.Tests
     /// </summary>
     public class AppListTests
     {
-        private const string Calculator = "Microsoft.WindowsCalculator_10.0_x64__8wekyb3d8bbwe";
-        private const string News = "Microsoft.BingNews_4.5_x64__8wekyb3d8bbwe";
-        private const string Tool = "ToolWithoutPublisher_1.0_x64__abc";
-
         [Fact]
         public void StartOpensTheMainWindow()
         {

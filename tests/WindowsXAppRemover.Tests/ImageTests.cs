@@ -6,6 +6,7 @@ using System.Linq;
 using System.Management.Automation;
 using System.Windows.Forms;
 using Xunit;
+using static WindowsXAppRemover.Tests.Packages;
 
 namespace WindowsXAppRemover.Tests
 {
@@ -14,10 +15,6 @@ namespace WindowsXAppRemover.Tests
     /// </summary>
     public class ImageTests
     {
-        private const string Calculator = "Microsoft.WindowsCalculator_10.0_x64__8wekyb3d8bbwe";
-        private const string News = "Microsoft.BingNews_4.5_x64__8wekyb3d8bbwe";
-        private const string Music = "Microsoft.ZuneMusic_11.0_x64__8wekyb3d8bbwe";
-
         /// <summary>
         /// Image 1 holds News and Calculator, image 2 Music too; each package holds 4 KB.
         /// </summary>

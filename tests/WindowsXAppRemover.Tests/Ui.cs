@@ -15,6 +15,14 @@ using Xunit;
 
 namespace WindowsXAppRemover.Tests
 {
+    internal static class Packages
+    {
+        public const string Calculator = "Microsoft.WindowsCalculator_10.0_x64__8wekyb3d8bbwe";
+        public const string News = "Microsoft.BingNews_4.5_x64__8wekyb3d8bbwe";
+        public const string Music = "Microsoft.ZuneMusic_11.0_x64__8wekyb3d8bbwe";
+        public const string Tool = "ToolWithoutPublisher_1.0_x64__abc";
+    }
+
     /// <summary>
     /// Drives the real formMain as a user does, on a stand-in of Windows of its own: clicks its
     /// buttons, pumps messages until its workers are done, answers its dialogs in turn and reads
