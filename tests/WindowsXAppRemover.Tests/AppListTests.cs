@@ -59,12 +59,8 @@ namespace WindowsXAppRemover.Tests
             {
                 Ui.AddPackages(ui.UserApps, Calculator, News);
                 ui.ClickAndWait("CUbtnReadApps");
-                var list = ui.Get<CheckedListBox>("CUclbXapp");
 
-                ui.Click("CUbtnChkall");
-                Assert.Equal(2, list.CheckedItems.Count);
-                ui.Click("CUbtnUnchkall");
-                Assert.Empty(list.CheckedItems);
+                ui.CheckAllThenUncheckAll("CU", 2);
             }
         }
 
@@ -149,12 +145,8 @@ namespace WindowsXAppRemover.Tests
                 Ui.AddPackages(ui.MachineApps, Calculator, News);
                 ui.Get<TabControl>("tabControl1").SelectedTab = ui.Get<TabPage>("tabpLM");
                 ui.ClickAndWait("LMbtnReadApps");
-                var list = ui.Get<CheckedListBox>("LMclbXapp");
 
-                ui.Click("LMbtnChkall");
-                Assert.Equal(2, list.CheckedItems.Count);
-                ui.Click("LMbtnUnchkall");
-                Assert.Empty(list.CheckedItems);
+                ui.CheckAllThenUncheckAll("LM", 2);
             }
         }
 

@@ -129,12 +129,8 @@ namespace WindowsXAppRemover.Tests
                 Mount(ui, MakeImage(ui), 2, "mount");
                 ui.ClickAndWait("IMMAbtnMountedWimInfo");
                 Choose(ui, 0);
-                var list = ui.Get<CheckedListBox>("IMclbXapp");
 
-                ui.Click("IMbtnChkall");
-                Assert.Equal(3, list.CheckedItems.Count);
-                ui.Click("IMbtnUnchkall");
-                Assert.Empty(list.CheckedItems);
+                ui.CheckAllThenUncheckAll("IM", 3);
             }
         }
 

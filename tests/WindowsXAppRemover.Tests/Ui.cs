@@ -79,6 +79,18 @@ namespace WindowsXAppRemover.Tests
         }
 
         /// <summary>
+        /// Presses Check all, then Uncheck all, on the app tab of the given prefix (CU, LM, IM).
+        /// </summary>
+        public void CheckAllThenUncheckAll(string tab, int rows)
+        {
+            var list = Get<CheckedListBox>(tab + "clbXapp");
+            Click(tab + "btnChkall");
+            Assert.Equal(rows, list.CheckedItems.Count);
+            Click(tab + "btnUnchkall");
+            Assert.Empty(list.CheckedItems);
+        }
+
+        /// <summary>
         /// Clicks, then waits until the log has grown by the given number of lines.
         /// </summary>
         public void ClickAndWait(string button, int logLines = 1)
