@@ -46,6 +46,9 @@ namespace WindowsXAppRemover.Tests
             Directory.CreateDirectory(Root);
             Environment.SetEnvironmentVariable("WINDOWS_STANDIN_ROOT", Root);
             Main = new formMain();
+            // Mono's file dialogs open in the folder that they were last left in, by a run that may be gone.
+            foreach (string dialog in new[] { "IMMAofdMount", "IMMAofdCheckwim", "sfdLog" })
+                Get<FileDialog>(dialog).InitialDirectory = Root;
             Main.Show();
             answerer.Tick += (s, e) => AnswerDialog();
             answerer.Start();
