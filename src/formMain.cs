@@ -59,10 +59,10 @@ namespace WindowsXAppRemover
 
         private ToolTip ttpListboxes = new ToolTip();
         /// <summary>
-        /// One hover index is shared by all list boxes, so moving from one list to another at the
-        /// same row does not refresh the tooltip.
+        /// The row and the list box under the mouse; the tooltip is refreshed when either changes.
         /// </summary>
         private int hoveredIndex = -1;
+        private object hoveredListbox;
         private String logsCUapps = "Current User apps";
         private String logsLMapps = "Local machine apps";
         private String logsIMapps = "Image apps";
@@ -437,9 +437,10 @@ namespace WindowsXAppRemover
             var toolTipText = "";
             int index = CUclbXapp.IndexFromPoint(e.Location);
 
-            if (hoveredIndex != index)
+            if (hoveredIndex != index || hoveredListbox != sender)
             {
                 hoveredIndex = index;
+                hoveredListbox = sender;
                 if (hoveredIndex > -1)
                 {
                     toolTipText = ((xapp)CUclbXapp.Items[hoveredIndex]).shortname;
@@ -751,9 +752,10 @@ namespace WindowsXAppRemover
             var toolTipText = "";
             int index = LMclbXapp.IndexFromPoint(e.Location);
 
-            if (hoveredIndex != index)
+            if (hoveredIndex != index || hoveredListbox != sender)
             {
                 hoveredIndex = index;
+                hoveredListbox = sender;
                 if (hoveredIndex > -1)
                 {
                     toolTipText = ((xapp)LMclbXapp.Items[hoveredIndex]).shortname;
@@ -1117,9 +1119,10 @@ namespace WindowsXAppRemover
             var toolTipText = "";
             int index = IMclbXapp.IndexFromPoint(e.Location);
 
-            if (hoveredIndex != index)
+            if (hoveredIndex != index || hoveredListbox != sender)
             {
                 hoveredIndex = index;
+                hoveredListbox = sender;
                 if (hoveredIndex > -1)
                 {
                     toolTipText = ((xapp)IMclbXapp.Items[hoveredIndex]).shortname;
@@ -1586,9 +1589,10 @@ namespace WindowsXAppRemover
             var toolTipText = "";
             int index = IMMAclbMimage.IndexFromPoint(e.Location);
 
-            if (hoveredIndex != index)
+            if (hoveredIndex != index || hoveredListbox != sender)
             {
                 hoveredIndex = index;
+                hoveredListbox = sender;
                 if (hoveredIndex > -1)
                 {
                     toolTipText = toolTipText + "Status:\t\t" + ((mimage)IMMAclbMimage.Items[hoveredIndex]).MountStatus + "\n";
@@ -1641,7 +1645,12 @@ namespace WindowsXAppRemover
 
         private void bgwIMMAMount_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            List<String> results = (List<String>)e.Result;
+            // A mount error that the worker does not catch (a busy folder, say) is shown here.
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+            }
+            List<String> results = (e.Error == null) ? (List<String>)e.Result : null;
             // A null result means the mount failed, so the handler just resets the UI.
             if (results == null)
             {
@@ -1698,6 +1707,14 @@ namespace WindowsXAppRemover
 
         private void bgwIMMADismount_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // A failed dismount is shown, and the refresh resets the UI.
+            if (e.Error != null)
+            {
+                MessageBox.Show("Dismount failed: " + e.Error.Message);
+                this.IMMAbtnMountedWimInfo.Enabled = true;
+                this.IMMAbtnMountedWimInfo.PerformClick();
+                return;
+            }
             string finishedpaths = (string)e.Result;
 
             rtbLog.Text += LOGTime() + "The following images have been dismounted: " + finishedpaths + "\n";
@@ -1756,6 +1773,13 @@ namespace WindowsXAppRemover
         {
             List<object> args = new List<object>();
 
+            // Get-WindowsImage fails on a file that is not a valid image; there is nothing to mount.
+            if (e.Error != null)
+            {
+                MessageBox.Show("Image has wrong format");
+                IMchangeButtonsEnabled(true);
+                return;
+            }
             IMchangeButtonsEnabled(false);
             if (ShowIndexDialog())
             {
@@ -1812,6 +1836,14 @@ namespace WindowsXAppRemover
 
         private void bgwIMMACheckWim_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // Get-WindowsImage fails on a file that is not a valid image; nothing has been viewed.
+            if (e.Error != null)
+            {
+                MessageBox.Show("Image has wrong format");
+                this.IMresetPgbLoading();
+                this.IMchangeButtonsEnabled(true);
+                return;
+            }
             string strPathToImgW = (string)e.Result;
 
             rtbLog.Text += LOGTime() + "The image: " + strPathToImgW + " has been viewed.\n";

@@ -63,6 +63,8 @@ namespace System.Management.Automation
                         ImagePath = Path.GetFullPath(Convert.ToString(p["ImagePath"])),
                         Index = Convert.ToInt32(p["Index"])
                     };
+                    if (mounts.Any(x => x.Path == mount.Path))
+                        throw new CmdletInvocationException("The folder " + mount.Path + " is in use by another mounted image.");
                     Wim(null, "wimlib-imagex", "apply", mount.ImagePath, mount.Index.ToString(), mount.Path);
                     mounts.Add(mount);
                     WriteMounts(mounts);

@@ -204,13 +204,14 @@ namespace WindowsXAppRemover.Tests
         }
 
         [Fact]
-        public void MountCancelledAtTheImageLeavesEverythingAsItWas()
+        public void MountCancelledOrFailingLeavesEverythingAsItWas()
         {
             using (var ui = new Ui())
             {
                 string wim = MakeImage(ui);
                 string mount = Directory.CreateDirectory(Path.Combine(ui.Root, "mount")).FullName;
-                ui.Get<FolderBrowserDialog>("IMMAfbdMount").SelectedPath = mount;
+                var folders = ui.Get<FolderBrowserDialog>("IMMAfbdMount");
+                folders.SelectedPath = mount;
                 string log = ui.Log;
 
                 ui.Answer(Ui.Type(wim, "Open"), Ui.Press("OK"), Ui.Press("Cancel"));
@@ -219,6 +220,23 @@ namespace WindowsXAppRemover.Tests
 
                 Assert.Empty(Directory.GetFileSystemEntries(mount));
                 Assert.False(File.Exists(Path.Combine(ui.Root, "mounted-images.txt")));
+                Assert.Equal(log, ui.Log);
+
+                // A file that is no image, then a folder that an image needing a remount still holds.
+                string noImage = Path.Combine(ui.Root, "no.wim");
+                File.WriteAllText(noImage, "no image");
+                string busy = Mount(ui, wim, 2, "busy");
+                Empty(busy);
+                ui.Answer(Ui.Type(noImage, "Open"), Ui.Press("OK"), Ui.Press("OK"));
+                ui.Click("IMMAbtnMount");
+                ui.Until(() => ui.Get<Button>("IMMAbtnMount").Enabled);
+                folders.SelectedPath = busy;
+                ui.Answer(Ui.Type(wim, "Open"), Ui.Press("OK"), Ui.Press("OK"), Ui.Press("OK"));
+                ui.Click("IMMAbtnMount");
+                ui.Until(() => ui.Get<Button>("IMMAbtnMount").Enabled);
+
+                Assert.Equal(new[] { "Image has wrong format", "The folder " + busy + " is in use by another mounted image." }, ui.Messages);
+                Assert.Empty(Directory.GetFileSystemEntries(busy));
                 Assert.Equal(log, ui.Log);
             }
         }
@@ -230,15 +248,24 @@ namespace WindowsXAppRemover.Tests
             {
                 string wim = MakeImage(ui);
                 string mount = Mount(ui, wim, 1, "mount");
+                string gone = Mount(ui, wim, 2, "gone");
+                Directory.Delete(gone, true);
                 Directory.Delete(Path.Combine(mount, "Program Files", "WindowsApps", News), true);
                 ui.ClickAndWait("IMMAbtnMountedWimInfo");
-                ui.Get<CheckedListBox>("IMMAclbMimage").SetItemChecked(0, true);
 
+                // The changes of a mount whose folder is gone can't be saved.
+                ui.Get<CheckedListBox>("IMMAclbMimage").SetItemChecked(1, true);
+                ui.Answer(Ui.Press("Yes"), Ui.Press("OK"));
+                ui.ClickAndWait("IMMAbtnDismount");
+                Assert.StartsWith("Dismount failed: ", ui.Messages.Last());
+                Assert.Equal(new[] { mount, gone }, ui.Items("IMMAclbMimage"));
+
+                ui.Get<CheckedListBox>("IMMAclbMimage").SetItemChecked(0, true);
                 ui.Answer(Ui.Press("Yes"));
                 ui.ClickAndWait("IMMAbtnDismount", 2);
 
                 Assert.Contains("The following images have been dismounted: " + mount + ", \n", ui.Log);
-                Assert.Empty(ui.Items("IMMAclbMimage"));
+                Assert.Equal(new[] { gone }, ui.Items("IMMAclbMimage"));
                 Assert.Empty(Directory.GetFileSystemEntries(mount));
                 Assert.Equal(new[] { Calculator }, Apps(Mount(ui, wim, 1, "again")));
             }
@@ -310,6 +337,16 @@ namespace WindowsXAppRemover.Tests
                 Assert.Equal("Index\t1\nName\tWindows Pro\nDesc.\tThe test image\nSize\t8 KB\n\n" +
                     "Index\t2\nName\tWindows Home\nDesc.\t\nSize\t12 KB\n\n", ui.Messages.Single());
                 Assert.EndsWith("The image: " + wim + " has been viewed.\n", ui.Log);
+
+                string noImage = Path.Combine(ui.Root, "no.wim");
+                File.WriteAllText(noImage, "no image");
+                string log = ui.Log;
+                ui.Answer(Ui.Type(noImage, "Open"), Ui.Press("OK"));
+                ui.Click("IMMAbtnCheckWim");
+                ui.Until(() => ui.Get<Button>("IMMAbtnCheckWim").Enabled);
+
+                Assert.Equal("Image has wrong format", ui.Messages.Last());
+                Assert.Equal(log, ui.Log);
             }
         }
 
