@@ -321,6 +321,18 @@ namespace WindowsXAppRemover.Tests
                 Assert.Equal("The following images could not be remounted: " + ok, ui.Messages.Last());
                 Assert.Contains("Images have been remounted, but " + ok + " failed\n", ui.Log);
                 Assert.Equal(new[] { Music, News, Calculator }.OrderBy(n => n), Apps(emptied));
+
+                // An emptied mount whose image file is gone can't be mounted again.
+                string moved = Path.Combine(ui.Root, "moved.wim");
+                File.Copy(wim, moved);
+                string lost = Mount(ui, moved, 1, "lost");
+                Empty(lost);
+                File.Delete(moved);
+                ui.ClickAndWait("IMMAbtnMountedWimInfo");
+                ui.Get<CheckedListBox>("IMMAclbMimage").SetItemChecked(2, true);
+                ui.Answer(Ui.Press("OK"));
+                ui.ClickAndWait("IMMAbtnRemount");
+                Assert.StartsWith("Remount failed: ", ui.Messages.Last());
             }
         }
 
