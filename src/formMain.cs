@@ -1868,15 +1868,12 @@ namespace WindowsXAppRemover
 
         private void bgwIMMARemount_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // A failed remount is shown, and the refresh resets the UI.
+            // A failed remount is shown instead of the summary; the refresh below resets the UI.
             if (e.Error != null)
             {
                 MessageBox.Show("Remount failed: " + e.Error.Message);
-                this.IMMAbtnMountedWimInfo.Enabled = true;
-                this.IMMAbtnMountedWimInfo.PerformClick();
-                return;
             }
-            if (IMMAremounts.Count == 0)
+            else if (IMMAremounts.Count == 0)
             {
                 MessageBox.Show("All selected images have been remounted");
 
