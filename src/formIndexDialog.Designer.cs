@@ -31,7 +31,7 @@ namespace WindowsXAppRemover
             this.components = new System.ComponentModel.Container();
             this.lblIndex = new System.Windows.Forms.Label();
             this.cmbbxIndex = new System.Windows.Forms.ComboBox();
-            this.btn0k = new System.Windows.Forms.Button();
+            this.btnOk = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.SuspendLayout();
@@ -56,15 +56,15 @@ namespace WindowsXAppRemover
             this.cmbbxIndex.TabIndex = 1;
             this.cmbbxIndex.MouseMove += new System.Windows.Forms.MouseEventHandler(this.cmbbxIndex_MouseMove);
             // 
-            // btn0k
+            // btnOk
             // 
-            this.btn0k.Location = new System.Drawing.Point(38, 77);
-            this.btn0k.Name = "btn0k";
-            this.btn0k.Size = new System.Drawing.Size(65, 23);
-            this.btn0k.TabIndex = 2;
-            this.btn0k.Text = "OK";
-            this.btn0k.UseVisualStyleBackColor = true;
-            this.btn0k.Click += new System.EventHandler(this.btn0k_Click);
+            this.btnOk.Location = new System.Drawing.Point(38, 77);
+            this.btnOk.Name = "btnOk";
+            this.btnOk.Size = new System.Drawing.Size(65, 23);
+            this.btnOk.TabIndex = 2;
+            this.btnOk.Text = "OK";
+            this.btnOk.UseVisualStyleBackColor = true;
+            this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
             // 
             // btnCancel
             // 
@@ -82,7 +82,7 @@ namespace WindowsXAppRemover
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(234, 116);
             this.Controls.Add(this.btnCancel);
-            this.Controls.Add(this.btn0k);
+            this.Controls.Add(this.btnOk);
             this.Controls.Add(this.cmbbxIndex);
             this.Controls.Add(this.lblIndex);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
@@ -99,7 +99,7 @@ namespace WindowsXAppRemover
 
         private System.Windows.Forms.Label lblIndex;
         private System.Windows.Forms.ComboBox cmbbxIndex;
-        private System.Windows.Forms.Button btn0k;
+        private System.Windows.Forms.Button btnOk;
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.ToolTip toolTip1;
     }

@@ -22,7 +22,7 @@ namespace WindowsXAppRemover
             cmbbxIndex.SelectedIndex = 0;
         }
 
-        private void btn0k_Click(object sender, EventArgs e)
+        private void btnOk_Click(object sender, EventArgs e)
         {
             formMain.IMMAindex = ((imginwim)cmbbxIndex.SelectedItem).index;
 
@@ -38,14 +38,14 @@ namespace WindowsXAppRemover
 
         private void cmbbxIndex_MouseMove(object sender, MouseEventArgs e)
         {
-            int hoveredIndex = cmbbxIndex.SelectedIndex;
+            int selectedIndex = cmbbxIndex.SelectedIndex;
             String tText = "";
 
-            if (hoveredIndex > -1)
+            if (selectedIndex > -1)
             {
                 // Uses the selected entry rather than the one under the cursor, so the tooltip
                 // shows the description of the current choice.
-                tText = ((imginwim)cmbbxIndex.Items[hoveredIndex]).description.ToString();
+                tText = ((imginwim)cmbbxIndex.Items[selectedIndex]).description;
 
                 // Switching the tooltip off and back on makes it show the new text right away.
                 toolTip1.Active = false;
