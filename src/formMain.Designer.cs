@@ -403,7 +403,7 @@ namespace WindowsXAppRemover
             this.IMMAclbMimage.Size = new System.Drawing.Size(300, 238);
             this.IMMAclbMimage.TabIndex = 25;
             this.IMMAclbMimage.Format += new System.Windows.Forms.ListControlConvertEventHandler(this.IMMAclbMimage_Format);
-            this.IMMAclbMimage.MouseMove += new System.Windows.Forms.MouseEventHandler(this.IMMAclbMImage_MouseMove);
+            this.IMMAclbMimage.MouseMove += new System.Windows.Forms.MouseEventHandler(this.IMMAclbMimage_MouseMove);
             // 
             // IMMAbtnMountedWimInfo
             // 

@@ -161,8 +161,8 @@ namespace WindowsXAppRemover
 
         private void lnklblHelp_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            formHelp fInf = new formHelp();
-            fInf.Show();
+            formHelp fHelp = new formHelp();
+            fHelp.Show();
         }
 
         /// <summary>
@@ -1584,7 +1584,7 @@ namespace WindowsXAppRemover
             e.Value = strPath;
         }
 
-        private void IMMAclbMImage_MouseMove(object sender, MouseEventArgs e)
+        private void IMMAclbMimage_MouseMove(object sender, MouseEventArgs e)
         {
             var toolTipText = "";
             int index = IMMAclbMimage.IndexFromPoint(e.Location);
