@@ -1041,8 +1041,8 @@ namespace WindowsXAppRemover
                     return true;
                 }
             }
-            catch (Exception err) when (err is System.InvalidOperationException ||
-                                        err is System.Management.Automation.CmdletInvocationException)
+            catch (Exception err) when (err is InvalidOperationException ||
+                                        err is CmdletInvocationException)
             {
                 this.IMlblAppCount.Invoke((MethodInvoker)delegate
                 {
@@ -1231,8 +1231,7 @@ namespace WindowsXAppRemover
 
         private void bgwIMRemoveApps_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            List<string> results = new List<string>();
-            results = (List<string>)e.Result;
+            List<string> results = (List<string>)e.Result;
 
             // Removes the trailing ", " from the list of removed apps; it needs at least one app
             // to have been handled.
@@ -1580,8 +1579,7 @@ namespace WindowsXAppRemover
         /// </summary>
         private void IMMAclbMimage_Format(object sender, ListControlConvertEventArgs e)
         {
-            string strPath = ((mimage)e.ListItem).Path.ToString();
-            e.Value = strPath;
+            e.Value = ((mimage)e.ListItem).Path;
         }
 
         private void IMMAclbMimage_MouseMove(object sender, MouseEventArgs e)
@@ -1636,7 +1634,7 @@ namespace WindowsXAppRemover
                 results.Add(strMountpath);
                 e.Result = results;
             }
-            catch (Exception exe) when (exe is System.Runtime.InteropServices.COMException)
+            catch (Exception exe) when (exe is COMException)
             {
                 MessageBox.Show("Image has wrong format");
             }
